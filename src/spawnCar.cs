@@ -21,7 +21,7 @@ int sortnumber;
 int sortTimer;
 int conferNumber;
 
-float suportNumber;
+float spawnInterval;
 public static bool liberaLayer;
 
 
@@ -32,7 +32,7 @@ public static bool liberaLayer;
        StartCoroutine("TimerSpawnCar");
        // Set after StartCoroutine, but the coroutine's first wait is read only after Start
        // returns, so 2 applies.
-       suportNumber = 2;
+       spawnInterval = 2;
         
     }
 
@@ -44,22 +44,22 @@ public static bool liberaLayer;
         switch (moveCar.enumerador)
         {   
             case 1:
-                suportNumber = 1.5f;
+                spawnInterval = 1.5f;
                 break;
             case 2:
-                suportNumber = 1.7f;
+                spawnInterval = 1.7f;
                 break;
 
              case 3:
-                suportNumber = 2.5f;
+                spawnInterval = 2.5f;
                 break;
 
             case 4:
-                suportNumber = 2f;
+                spawnInterval = 2f;
                 break;
 
             default:
-            suportNumber = 2f;
+            spawnInterval = 2f;
             break;
 
         }
@@ -70,7 +70,7 @@ public static bool liberaLayer;
         while (number < 2)
         {
             // The interval is read each loop, so changes from Update apply to the next wave.
-            yield return new WaitForSeconds(suportNumber);
+            yield return new WaitForSeconds(spawnInterval);
             for (int i = 0; i < carsSpawns.Length; i++)
             {
                 // Upper bound is exclusive, giving indices 0 to 3, so listCar needs at least four
