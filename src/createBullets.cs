@@ -20,9 +20,9 @@ public class createBullets : MonoBehaviour
 
     void Start()
     {
-        StartCoroutine(BulleTimer(1.5f,A, Primeiro));
-        StartCoroutine(BulleTimer(2.5f,B, Segundo));
-         StartCoroutine(BulleTimer(3f,C, Terceiro));
+        StartCoroutine(BulletTimer(1.5f,A, Primeiro));
+        StartCoroutine(BulletTimer(2.5f,B, Segundo));
+         StartCoroutine(BulletTimer(3f,C, Terceiro));
        
 
     }
@@ -33,7 +33,7 @@ public class createBullets : MonoBehaviour
 
     }
 
-    IEnumerator BulleTimer(float timer, GameObject tipodeobjeto, Transform posicionamento)
+    IEnumerator BulletTimer(float timer, GameObject tipodeobjeto, Transform posicionamento)
     {
         while (manter > 0)
         {
