@@ -36,16 +36,16 @@ public class spawnWood : MonoBehaviour
         
     }
 
-    IEnumerator spawnTimerWood(float temper, GameObject PrimeiraWood, Transform AlternativePos)
+    IEnumerator spawnTimerWood(float interval, GameObject wood, Transform spawnPosition)
     {
         while (rep < 2)
         {
-            yield return new WaitForSeconds(temper);
+            yield return new WaitForSeconds(interval);
             // Wait is rolled as 1 to 3 but never read.
             Wait = Random.Range(1, 4);
             // Range 6 to 8, since the integer upper bound is exclusive; all logs share this value.
             WoodSpeed = Random.Range(6, 9);
-            Instantiate(PrimeiraWood, new Vector3(AlternativePos.position.x, AlternativePos.position.y, AlternativePos.position.z), Quaternion.identity);
+            Instantiate(wood, new Vector3(spawnPosition.position.x, spawnPosition.position.y, spawnPosition.position.z), Quaternion.identity);
         }
     }
 }
