@@ -41,7 +41,7 @@ public class createBullets : MonoBehaviour
             // once.
             yield return new WaitForSeconds(timer);
            
-            Instantiate(tipodeobjeto, new Vector3(posicionamento.position.x, posicionamento.position.y, posicionamento.position.z), Quaternion.identity);
+            Instantiate(tipodeobjeto, posicionamento.position, Quaternion.identity);
             
         }
     }

@@ -14,7 +14,7 @@ public class point : MonoBehaviour
        
         // Copies this object's position at Start; later movement of the spawn point isn't
         // reflected.
-        positionsOFSpawn = new Vector3(spawnPoint.transform.position.x, spawnPoint.transform.position.y, spawnPoint.transform.position.z);
+        positionsOFSpawn = spawnPoint.transform.position;
        GetPos();
     }
 

@@ -76,7 +76,7 @@ public static bool liberaLayer;
                 // Upper bound is exclusive, giving indices 0 to 3, so listCar needs at least four
                 // entries.
                 sortnumber = Random.Range(0, 4);
-                Instantiate(listCar[sortnumber], new Vector3(carsSpawns[i].position.x, carsSpawns[i].position.y, carsSpawns[i].position.z), Quaternion.identity);
+                Instantiate(listCar[sortnumber], carsSpawns[i].position, Quaternion.identity);
             }
         }
 

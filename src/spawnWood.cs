@@ -45,7 +45,7 @@ public class spawnWood : MonoBehaviour
             Wait = Random.Range(1, 4);
             // Range 6 to 8, since the integer upper bound is exclusive; all logs share this value.
             WoodSpeed = Random.Range(6, 9);
-            Instantiate(wood, new Vector3(spawnPosition.position.x, spawnPosition.position.y, spawnPosition.position.z), Quaternion.identity);
+            Instantiate(wood, spawnPosition.position, Quaternion.identity);
         }
     }
 }
